@@ -12,11 +12,9 @@ namespace WallpaperChanger
 		{
 			comboBox.Items.Clear();
 			DirectoryInfo directoryInfo = new DirectoryInfo(directory);
-			String extension;
 			foreach(FileInfo file in directoryInfo.GetFiles())
 			{
-				extension = file.Extension.ToLower();
-				if(extension == ".awl")
+				if(file.Extension.ToLower() == ".awl")
 					comboBox.Items.Add(file.Name.Substring(0,file.Name.IndexOf('.')));
 			}
 		}
