@@ -57,13 +57,13 @@ public class FileDescrptionListManager
 			{
 				case "1.0":
 					size = binReader.ReadInt32();
-					string str;
+					string path;
 					for(int i=0; i<size; i++)
 					{
-						str = binReader.ReadString();
-						if(File.Exists(str))
+						path = binReader.ReadString();
+						if(File.Exists(path))
 						{
-							FileInfo fileInfo = new FileInfo(str);
+							FileInfo fileInfo = new FileInfo(path);
 							list.Add(new FileDescription(
 									fileInfo.DirectoryName,
 									fileInfo.Name,
@@ -71,7 +71,7 @@ public class FileDescrptionListManager
 									)
 								);						
 						}
-						else notFiles.Add(str);
+						else notFiles.Add(path);
 					}				
 				break;
 				default:
